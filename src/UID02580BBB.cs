@@ -355,6 +355,7 @@ namespace Ixlelin.UserPanel
 			}
 			
 			//权限检查
+			_DataPermission.TABLE_NAME="PORDTLM";
 			_DataPermission.AccessCondition(objCondition);
 			
 			// The PO_NO filter is added after the permission condition. It keeps browsing inside
@@ -762,6 +763,7 @@ namespace Ixlelin.UserPanel
 			}
 			// UpdateCondition restricts the match to rows this user may change. A row outside that
 			// set reports DataNotFd, exactly like a missing row.
+			this._DataPermission.TABLE_NAME="PORDTLM";
 			this._DataPermission.UpdateCondition(objCondition);
 			ZZTrace.Write(ZFILE_NAME,"SQLString="+objRetrieveEntity.SqlString);
 			EntityObject objEntityObject=Trans.DoAsEntity(objRetrieveEntity);
