@@ -227,7 +227,7 @@ namespace Ixlelin.Framework
 	}
 
 	/// <summary>
-	/// The message catalogue (ZZMESSAGE) in the context's language: {NAME} and {REFX} are filled in.
+	/// The message catalogue (ZZMESSAGE) in the live block's language: {NAME} and {REFX} are filled in.
 	/// </summary>
 	public class MessageInfo
 	{
@@ -237,7 +237,7 @@ namespace Ixlelin.Framework
 
 		public String XMessageInfo(String cUID_CODE, String cName, String cLogistic, String cRefx)
 		{
-			VContexts objRows = Trans.Query("SELECT MESSAGE FROM ZZMESSAGE WHERE UID_CODE = @p0 AND LOGISTIC = @p1 AND LOGON_LANG = @p2", cUID_CODE, cLogistic, Trans.LOGON_LANG);
+			VContexts objRows = Trans.Query("SELECT MESSAGE FROM ZZMESSAGE JOIN ZZLIVEBLOCK ON ZZLIVEBLOCK.LOGON_LANG = ZZMESSAGE.LOGON_LANG WHERE UID_CODE = @p0 AND LOGISTIC = @p1 AND LIVE_BLOCK = @p2", cUID_CODE, cLogistic, ZZLiveBlock);
 			String cMessage = objRows.Count > 0 ? objRows[0].getValue("MESSAGE") : cLogistic + ": {NAME} {REFX}";
 			return cMessage.Replace("{NAME}", cName).Replace("{REFX}", cRefx);
 		}

@@ -73,7 +73,7 @@ namespace Ixlelin.Framework.UI
 				objWriter.Write(" maxlength=\"" + Length + "\"");
 			if (Title != "")
 				objWriter.Write(" title=\"" + HttpUtility.HtmlAttributeEncode(Title) + "\"");
-			objWriter.Write((bEdit ? "" : " readonly") + (bEdit && Compulsory ? " required" : "") + "></td></tr>\n");
+			objWriter.Write((bEdit ? "" : " readonly") + (Compulsory ? " required" : "") + "></td></tr>\n");
 		}
 	}
 
