@@ -319,10 +319,11 @@ namespace Ixlelin.Framework
 			}
 			foreach (String cKey in objRequest.AllKeys)
 			{
-				if (cKey != null && cKey.IndexOf('.') > 0)
+				Int32 iAt = cKey == null ? -1 : cKey.IndexOf('.');
+				if (iAt > 0)
 				{
 					foreach (WebPanels objPanels in _Panels)
-						objPanels[cKey.Substring(0, cKey.IndexOf('.')), cKey.Substring(cKey.IndexOf('.') + 1)] = objRequest[cKey];
+						objPanels[cKey.Substring(0, iAt), cKey.Substring(iAt + 1)] = objRequest[cKey];
 				}
 			}
 		}

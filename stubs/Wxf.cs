@@ -75,11 +75,12 @@ namespace Ixlelin.Framework.Wxf
 				cSql += " ORDER BY " + objQuery.getValue("ORDER_BY");
 			_Rows = Trans.Query(cSql + " LIMIT " + PageSize, _Values.ToArray());
 			String cPointer = Pointer_Value == "" ? "" : ZZGeneral.Base64Decoder(Pointer_Value);
-			if (cPointer.IndexOf('=') < 0)
+			Int32 iAt = cPointer.IndexOf('=');
+			if (iAt < 0)
 				return;
 			for (Int32 i = 0; i < _Rows.Count; i++)
 			{
-				if (_Rows[i].getValue(cPointer.Substring(0, cPointer.IndexOf('='))) == cPointer.Substring(cPointer.IndexOf('=') + 1))
+				if (_Rows[i].getValue(cPointer.Substring(0, iAt)) == cPointer.Substring(iAt + 1))
 					_Pointer = i;
 			}
 		}
