@@ -536,6 +536,7 @@ namespace Ixlelin.UserPanel
 			}
 			
 			//权限检查
+			_DataPermission.TABLE_NAME="PORDTLM";
 			_DataPermission.AccessCondition(objCondition);
 			
 			objEntityContainer=Trans.DoAsEntityContainer(objRetrieveEntity);
@@ -856,6 +857,7 @@ namespace Ixlelin.UserPanel
 			objCondition.AddEqualTo("PO_DT",PO_DT);
 			// DeleteCondition plays the same role for deletion: a row outside the user's delete
 			// rights is reported as not found.
+			this._DataPermission.TABLE_NAME="PORDTLM";
 			this._DataPermission.DeleteCondition(objCondition);
 			EntityObject objEntityObject=Trans.DoAsEntity(objRetrieveEntity);
 			

@@ -144,7 +144,9 @@ namespace Ixlelin.Tests
 		[Fact]
 		public void RetrieveParent_browses_the_order_headers_by_PO_NO()
 		{
-			UID02580BBB objBusiness = new Screen().Business();
+			Screen objScreen = new Screen();
+			objScreen.Execute("INSERT INTO ZZDATAAUTH (LOGON_ID, TABLE_NAME, SECURITY_CODE1) VALUES ('U1', 'PARTBLM', 'P')");
+			UID02580BBB objBusiness = objScreen.Business();
 			objBusiness.Retrieve(Args("FIRST"));
 			objBusiness.RetrieveParent(Args("PARENT_NEXT"));
 			Assert.Equal("PO0002,H2", objBusiness.PO_NO + "," + objBusiness.UZADD_USER);
@@ -279,7 +281,8 @@ namespace Ixlelin.Tests
 			Screen objScreen = new Screen();
 			objScreen.Execute("INSERT INTO ZZDATAAUTH (LOGON_ID, TABLE_NAME, SECURITY_CODE1) VALUES ('U1', 'PORDTLM', 'B')");
 			UID02580BBB objBusiness = objScreen.Business();
-			objBusiness.PO_DT = "PO00010002";
+			objBusiness.Retrieve(Args("FIRST"));
+			Assert.Equal("PO00010002", objBusiness.PO_DT);
 			objBusiness.Delete();
 			objBusiness.Trans.Commit();
 			Assert.Empty(objScreen.Query("SELECT * FROM PORDTLM WHERE PO_DT = 'PO00010002'"));
