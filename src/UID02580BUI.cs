@@ -491,6 +491,8 @@ namespace Ixlelin.UserPanel
 
 			ZZTrace.Write(ZFILE_NAME, "cDefined_Code =" + cDefined_Code);
 			ZZTrace.Write(ZFILE_NAME, "DATA_NUMBER ="   + oBusinessLogic.DATA_NUMBER);
+			// The order found becomes the header tab's order, whose lines _Retrieve reads.
+			objWebPanels["UID02580A", "XPO_NO"] = oBusinessLogic.getValue("PO_NO");
 
 			// After the parent-level retrieve, a "FIRST" retrieve loads the first detail line into
 			// the form. That call also sets the state, so the two assignments that follow only

@@ -110,11 +110,12 @@ namespace Ixlelin.Tests
 		}
 
 		[Fact]
-		public void Parent_browses_the_orders_and_shows_the_header_tabs_lines()
+		public void Parent_browses_the_orders_and_shows_the_lines_of_the_order_it_moves_to()
 		{
 			Screen objScreen = new Screen();
 			String cPage = objScreen.Page(B1 + "ZZEventStatus=RETRIEVEPARENT|PARENT_NEXT|VIEW");
-			Assert.Equal(",PO00010001", Message(cPage) + "," + Field(cPage, "Txt_PORDTLM_PO_DT"));
+			Assert.Equal(",PO00020001,PO0002", Message(cPage) + "," + Field(cPage, "Txt_PORDTLM_PO_DT") + "," + Field(cPage, "UID02580A.XPO_NO"));
+			Assert.DoesNotContain("<td>PO00010001</td>", cPage);
 			Assert.Equal("This is the last line.", Message(objScreen.Page("ZZLiveBlock=B1&UID02580A.XPO_NO=PO0003&ZZEventStatus=RETRIEVEPARENT|PARENT_NEXT|VIEW")));
 			Assert.Equal("This is the first line.", Message(objScreen.Page(B1 + "ZZEventStatus=RETRIEVEPARENT|PARENT_PREV|VIEW")));
 		}
