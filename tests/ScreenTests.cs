@@ -79,8 +79,8 @@ namespace Ixlelin.Tests
 		public void Browse_shows_the_catalogues_message_at_either_end()
 		{
 			Screen objScreen = new Screen();
-			Assert.Equal("This is the last line.", Message(objScreen.Page(B1 + "ZZEventStatus=RETRIEVE|NEXT|VIEW&Txt_PORDTLM_PO_DT=PO00010003")));
-			Assert.Equal("This is the first line.", Message(objScreen.Page(B1 + "ZZEventStatus=RETRIEVE|PREV|VIEW&Txt_PORDTLM_PO_DT=PO00010001")));
+			Assert.Equal("This is the last record.", Message(objScreen.Page(B1 + "ZZEventStatus=RETRIEVE|NEXT|VIEW&Txt_PORDTLM_PO_DT=PO00010003")));
+			Assert.Equal("This is the first record.", Message(objScreen.Page(B1 + "ZZEventStatus=RETRIEVE|PREV|VIEW&Txt_PORDTLM_PO_DT=PO00010001")));
 			Assert.Equal("This order has no lines.", Message(objScreen.Page("ZZLiveBlock=B1&UID02580A.XPO_NO=PO0003&ZZEventStatus=RETRIEVE|FIRST|VIEW")));
 		}
 
@@ -116,8 +116,8 @@ namespace Ixlelin.Tests
 			String cPage = objScreen.Page(B1 + "ZZEventStatus=RETRIEVEPARENT|PARENT_NEXT|VIEW");
 			Assert.Equal(",PO00020001,PO0002", Message(cPage) + "," + Field(cPage, "Txt_PORDTLM_PO_DT") + "," + Field(cPage, "UID02580A.XPO_NO"));
 			Assert.DoesNotContain("<td>PO00010001</td>", cPage);
-			Assert.Equal("This is the last line.", Message(objScreen.Page("ZZLiveBlock=B1&UID02580A.XPO_NO=PO0003&ZZEventStatus=RETRIEVEPARENT|PARENT_NEXT|VIEW")));
-			Assert.Equal("This is the first line.", Message(objScreen.Page(B1 + "ZZEventStatus=RETRIEVEPARENT|PARENT_PREV|VIEW")));
+			Assert.Equal("This is the last record.", Message(objScreen.Page("ZZLiveBlock=B1&UID02580A.XPO_NO=PO0003&ZZEventStatus=RETRIEVEPARENT|PARENT_NEXT|VIEW")));
+			Assert.Equal("This is the first record.", Message(objScreen.Page(B1 + "ZZEventStatus=RETRIEVEPARENT|PARENT_PREV|VIEW")));
 		}
 
 		[Fact]
