@@ -240,16 +240,14 @@ namespace Ixlelin.UserPanel
 			ZZSetting objZZSetting=new ZZSetting();
 			objZZSetting.ZZLOGON_ID=ZZLOGON_ID;
 			objZZSetting.Trans=ReadMode;
-			// The setting is named ZZOrderByAsc while the flag is called OrderByDesc. The flag is
-			// passed to OrderBy as is, so its meaning depends on how OrderBy reads it, not on
-			// either name.
-			Boolean OrderByDesc=objZZSetting.getBoolean("ZZOrderByAsc","YES");
+			// ZZOrderByAsc (YES unless set) sorts by PO_DT ascending; NO sorts descending.
+			Boolean OrderByAsc=objZZSetting.getBoolean("ZZOrderByAsc","YES");
 
 			switch(objEventArgs.UDEF_CODE)
 			{
 					
 				case "FIRST" :
-					objRetrieveEntity.OrderBy("PO_DT", OrderByDesc);
+					objRetrieveEntity.OrderBy("PO_DT", OrderByAsc);
 					break;
 
 				case "NEXT" :
@@ -257,42 +255,42 @@ namespace Ixlelin.UserPanel
 					// steps from PREV_DATA, so the caller can move past a key it has already seen.
 					if( this.PREV_DATA == "" )
 					{
-						if( OrderByDesc )
+						if( OrderByAsc )
 							objCondition.AddGreaterThan("PO_DT",PO_DT);
 						else
 							objCondition.AddLessThan("PO_DT",PO_DT);
 					}
 					else
 					{
-						if( OrderByDesc )
+						if( OrderByAsc )
 							objCondition.AddGreaterThan("PO_DT",this.PREV_DATA);
 						else
 							objCondition.AddLessThan("PO_DT",this.PREV_DATA);
 					}
-					objRetrieveEntity.OrderBy("PO_DT", OrderByDesc);
+					objRetrieveEntity.OrderBy("PO_DT", OrderByAsc);
 					this.DATA_STATUS="DATA";
 					break;
 					
 				case "PREV" :
 					// PREV uses the opposite comparison and the reversed sort, so the first row
 					// returned is the nearest earlier key rather than the very first one.
-					if( OrderByDesc )
+					if( OrderByAsc )
 						objCondition.AddLessThan("PO_DT",PO_DT);
 					else
 						objCondition.AddGreaterThan("PO_DT",PO_DT);
 
-					objRetrieveEntity.OrderBy("PO_DT", !(OrderByDesc));
+					objRetrieveEntity.OrderBy("PO_DT", !(OrderByAsc));
 					this.DATA_STATUS="DATA";
 					break;
 					
 				case "LAST" :
 					// LAST is FIRST with the sort reversed, so Top=2 still returns the end record
 					// first.
-					objRetrieveEntity.OrderBy("PO_DT", !(OrderByDesc));
+					objRetrieveEntity.OrderBy("PO_DT", !(OrderByAsc));
 					break;
 
 				case "CANCEL" :
-					objRetrieveEntity.OrderBy("PO_DT", OrderByDesc);
+					objRetrieveEntity.OrderBy("PO_DT", OrderByAsc);
 					break;
 					
 				case "LOOKUP" :
@@ -317,7 +315,7 @@ namespace Ixlelin.UserPanel
 					else
 						objCondition.AddExpressClause(this.COLUMN_REFX,getValue(this.COLUMN_REFX));
 					
-					objRetrieveEntity.OrderBy("PO_DT", OrderByDesc);
+					objRetrieveEntity.OrderBy("PO_DT", OrderByAsc);
 					break;
 
                 case "ACTIVETAB":
@@ -332,14 +330,14 @@ namespace Ixlelin.UserPanel
                         else
                             objCondition.AddEqualTo("PO_DT", PO_DT);
                     }
-                    objRetrieveEntity.OrderBy("PO_DT", OrderByDesc);
+                    objRetrieveEntity.OrderBy("PO_DT", OrderByAsc);
                     break;
 
 				default :
 					if( PO_DT != "" )
 						objCondition.AddEqualTo("PO_DT",PO_DT);
 						
-					objRetrieveEntity.OrderBy("PO_DT", OrderByDesc);
+					objRetrieveEntity.OrderBy("PO_DT", OrderByAsc);
 					break;
 			}
 
@@ -483,46 +481,46 @@ namespace Ixlelin.UserPanel
 			ZZSetting objZZSetting=new ZZSetting();
 			objZZSetting.ZZLOGON_ID=ZZLOGON_ID;
 			objZZSetting.Trans=ReadMode;
-			Boolean OrderByDesc=objZZSetting.getBoolean("ZZOrderByAsc","YES");
+			Boolean OrderByAsc=objZZSetting.getBoolean("ZZOrderByAsc","YES");
 
 			switch(objEventArgs.UDEF_CODE)
 			{
 					
 				case "PARENT_FIRST" :
-					objRetrieveEntity.OrderBy("PO_NO", OrderByDesc);
+					objRetrieveEntity.OrderBy("PO_NO", OrderByAsc);
 					break;
 
 				case "PARENT_NEXT" :
 					if( this.PREV_DATA == "" )
 					{
-						if( OrderByDesc )
+						if( OrderByAsc )
 							objCondition.AddGreaterThan("PO_NO",PO_NO);
 						else
 							objCondition.AddLessThan("PO_NO",PO_NO);
 					}
 					else
 					{
-						if( OrderByDesc )
+						if( OrderByAsc )
 							objCondition.AddGreaterThan("PO_NO",this.PREV_DATA);
 						else
 							objCondition.AddLessThan("PO_NO",this.PREV_DATA);
 					}
-					objRetrieveEntity.OrderBy("PO_NO", OrderByDesc);
+					objRetrieveEntity.OrderBy("PO_NO", OrderByAsc);
 					this.DATA_STATUS="DATA";
 					break;
 					
 				case "PARENT_PREV" :
-					if( OrderByDesc )
+					if( OrderByAsc )
 						objCondition.AddLessThan("PO_NO",PO_NO);
 					else
 						objCondition.AddGreaterThan("PO_NO",PO_NO);
 
-					objRetrieveEntity.OrderBy("PO_NO", !(OrderByDesc));
+					objRetrieveEntity.OrderBy("PO_NO", !(OrderByAsc));
 					this.DATA_STATUS="DATA";
 					break;
 					
 				case "PARENT_LAST" :
-					objRetrieveEntity.OrderBy("PO_NO", !(OrderByDesc));
+					objRetrieveEntity.OrderBy("PO_NO", !(OrderByAsc));
 					break;
 
 				// PARENT_LOOKUP adds no condition and no sort, so any header visible under the
@@ -531,7 +529,7 @@ namespace Ixlelin.UserPanel
 					break;
 
 				default :
-					objRetrieveEntity.OrderBy("PO_NO", OrderByDesc);
+					objRetrieveEntity.OrderBy("PO_NO", OrderByAsc);
 					break;
 			}
 			
